@@ -1,0 +1,27 @@
+using UnityEngine;
+
+
+[AddComponentMenu("NGUI/Interaction/Language Selection")]
+[RequireComponent(typeof(UIPopupList))]
+public class LanguageSelection : MonoBehaviour
+{
+	UIPopupList mList;
+	void Start ()
+	{
+		mList = GetComponent<UIPopupList>();
+		if (Localization.knownLanguages != null)
+		{
+			mList.items.Clear();
+			for (int i = 0, imax = Localization.knownLanguages.Length; i < imax; ++i)
+				mList.items.Add(Localization.knownLanguages[i]);
+			
+			mList.value = Localization.language;
+		}
+		EventDelegate.Add(mList.onChange, OnChange);
+	}
+
+	void OnChange ()
+	{
+		Localization.language = UIPopupList.current.value;
+	}
+}
