@@ -9,6 +9,22 @@ public class BuyItems : MonoBehaviour
 			EtceteraAndroid.showAlert("Emily's Fashion Salon", "Do you really want to quit Emily's Fashion Salon?", "Yes", "No");	}
 	}
 
+	void OnEnable ()
+	{
+		EtceteraAndroidManager.alertButtonClickedEvent += alertButtonClickedEvent;
+	}
+
+	void OnDisable ()
+	{
+		EtceteraAndroidManager.alertButtonClickedEvent -= alertButtonClickedEvent;
+	}
+
+	void alertButtonClickedEvent (string button)
+	{
+		if (button == "Yes")
+			Application.Quit ();
+	}
+
 
 
 	public void PurchaseBags ()
