@@ -420,5 +420,9 @@ public class GameTests
 		Frames (0.02f);
 		Assert.Equal (3100, renderer.material.renderQueue);
 		Assert.Equal (0, renderer.sharedMaterial.renderQueue);
+
+		Material first = renderer.material;
+		Frames (0.1f);
+		Assert.Same (first, renderer.material);
 	}
 }

@@ -30,9 +30,12 @@ public class SetRenderQueue : MonoBehaviour
 	{
 		if (ren != null)
 		{
-			mMat = new Material(ren.sharedMaterial);
+			if (mMat == null)
+			{
+				mMat = new Material(ren.sharedMaterial);
+				ren.material = mMat;
+			}
 			mMat.renderQueue = renderQueue;
-			ren.material = mMat;
 		}
 	}
 	
