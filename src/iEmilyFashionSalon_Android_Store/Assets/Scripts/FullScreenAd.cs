@@ -8,7 +8,7 @@ public class FullScreenAd : MonoBehaviour {
 	public static FullScreenAd fullScreenAdInstance;
 	void Awake () {
 		fullScreenAdInstance = this;
-		instance = (ChartBoostCustom)ChartBoostCustom.Instance;
+		instance = ChartBoostCustom.Instance;
 		instance.Init ();
 		instance.CacheUpdate ();
 	}

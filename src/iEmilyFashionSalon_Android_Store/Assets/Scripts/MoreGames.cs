@@ -9,7 +9,7 @@ public class MoreGames : MonoBehaviour
 	void Awake () {
 		moreGamesInstance = this;
 		DontDestroyOnLoad (this);
-		instance = (ChartBoostCustom)ChartBoostCustom.Instance;
+		instance = ChartBoostCustom.Instance;
 		instance.Init ();
 		instance.CacheMoreApps ();
 	}	
