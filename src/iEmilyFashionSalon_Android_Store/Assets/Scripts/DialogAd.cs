@@ -7,10 +7,9 @@ public class DialogAd : MonoBehaviour, IRevMobListener
 		
 	static DialogAd ()
 	{
-		Dictionary<string, string> pp = new Dictionary<string, string> ();
-		pp.Add ("Android", "YOUR_REVMOB_ANDROID_APP_ID");
-		pp.Add ("IOS", "YOUR_REVMOB_IOS_APP_ID");
-		REVMOB_APP_IDS = pp;
+		REVMOB_APP_IDS = new Dictionary<string, string> ();
+		REVMOB_APP_IDS.Add ("Android", "YOUR_REVMOB_ANDROID_APP_ID");
+		REVMOB_APP_IDS.Add ("IOS", "YOUR_REVMOB_IOS_APP_ID");
 	}
 	public RevMob revmob;
 
